@@ -10,20 +10,19 @@ public class NumberWizard : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		min = 1;
-		max = 1000;
 		StartGame();
 	}
 
 	void StartGame(){
+		min = 1;
+		max = 1000;
 		// Random.Range(int,int) excludes max, so raising it by one lets the top value be guessed.
 		max++;
 		NextGuess();
 	}
 
 	public void GuessHigher(){
-		// Keeps the range on the current guess, so the same number can come up again.
-		min = guess;
+		min = guess + 1;
 		NextGuess();
 	}
 	
