@@ -30,16 +30,17 @@ public static class Program {
 	/// </summary>
 	public static void Command(string line){
 		string[] words = line.Split(' ');
+		GameObject target = GameObject.Find(words[0]);
 		if(words[0] == "wait"){
 			for(int i = (int)(float.Parse(words[1], CultureInfo.InvariantCulture) / FRAME); i > 0 && Application.isPlaying; i--){
 				Application.RunFrame(FRAME);
 			}
-		} else if(GameObject.Find(words[0]) == null || words.Length < 2){
-			Debug.Log("No object named " + words[0] + " to send a message to");
+		} else if(target == null || words.Length < 2){
+			Debug.Log("Not sent, no such object or no message: " + line);
 		} else {
 			int number;
 			object value = words.Length < 3 ? null : int.TryParse(words[2], out number) ? number : words[2];
-			GameObject.Find(words[0]).SendMessage(words[1], value);
+			target.SendMessage(words[1], value);
 		}
 		Frame();
 	}
