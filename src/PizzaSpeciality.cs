@@ -38,13 +38,12 @@ public class PizzaSpeciality {
 	
 	public bool Compare(int[] pizza){
 		Debug.Log("Comparing "+PrintArray(TOPPING_ENABLED)+" to "+PrintArray(pizza));
-		// Arrays of different lengths skip the comparison and count as a match.
 		if(pizza.Length == TOPPING_ENABLED.Length){
 			for(int i=0;i<TOPPING_COUNT;i++){
 				if(TOPPING_ENABLED[i]!=pizza[i]) return false;
 			}
 		}
-		return true;
+		return pizza.Length == TOPPING_ENABLED.Length;
 	}
 	
 	public void setPizza(int[] pizza){
