@@ -22,8 +22,7 @@ public class PizzaContainer : MonoBehaviour {
 		if(target != null) {
 			t = Vector3.MoveTowards(transform.position,target.position,10f*Time.deltaTime);
 		} else {
-			Vector3 x = transform.position;
-			t = new Vector3(x.x,transform.position.y,transform.position.z + 10f*Time.deltaTime);
+			t = new Vector3(transform.position.x,transform.position.y,transform.position.z + 10f*Time.deltaTime);
 		}
 		transform.position = t;
 		transform.Rotate(rotateBy);
