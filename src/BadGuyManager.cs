@@ -93,7 +93,7 @@ public class BadGuyManager : MonoBehaviour {
 		bg.badGuyManager = this;
 		// badGuyLimit/4 is integer division, so the upper bound stays 1 until the limit reaches 4
 		// and then becomes 2.
-		bg.speed = Random.Range(1f,(float)(1+(badGuyLimit/4)));
+		bg.speed = Random.Range(1f,1+(badGuyLimit/4));
 		
 		//random-ish chance of wanting a speciality
 		int addweak = Random.Range (0,5);
